@@ -19,6 +19,7 @@ public class IAS_Handler: MonoBehaviour, IPointerClickHandler{
 		if(SelfImage==null){
 			Debug.LogError("You have the Unity Canvas version of IAS_Handler.cs attached to an object which doesn't have an Image component!");
 			Destroy(gameObject);
+			return;
 		}
 
 
@@ -28,7 +29,7 @@ public class IAS_Handler: MonoBehaviour, IPointerClickHandler{
 	}
 
 	void Update(){
-		if(!textureSet){
+		if(!textureSet && SelfImage!=null){
 			LoadTexture();
 		}
 	}
@@ -44,7 +45,7 @@ public class IAS_Handler: MonoBehaviour, IPointerClickHandler{
 		if(tempTexture!=null){
 
 			Texture2D tempTex2D=(Texture2D)tempTexture;
-			SelfImage.sprite=Sprite.Create(tempTex2D, new Rect(0, 0, tempTex2D.width, tempTex2D.height), new Vector2(tempTex2D.width/2f, tempTex2D.height/2f));
+			SelfImage.sprite=Sprite.Create(tempTex2D, new Rect(0, 0, tempTex2D.width, tempTex2D.height), new Vector2(0.5f, 0.5f));
 			textureSet=true;
 			LastUpdated=Time.time;
 		}
