@@ -41,11 +41,10 @@ public class IAS_Handler: MonoBehaviour, IPointerClickHandler{
 
 		// A texture that is not a Texture2D becomes null here, so no sprite is set and loading
 		// retries.
-		Texture tempTexture=IAS_Manager.Instance.GetAdTexture(bannerID, backscreen_ad) as Texture2D;
-		if(tempTexture!=null){
+		Texture2D texture=IAS_Manager.Instance.GetAdTexture(bannerID, backscreen_ad) as Texture2D;
+		if(texture!=null){
 
-			Texture2D tempTex2D=(Texture2D)tempTexture;
-			SelfImage.sprite=Sprite.Create(tempTex2D, new Rect(0, 0, tempTex2D.width, tempTex2D.height), new Vector2(0.5f, 0.5f));
+			SelfImage.sprite=Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			textureSet=true;
 			LastUpdated=Time.time;
 		}
