@@ -10,7 +10,7 @@ public class ResultScreen : MonoBehaviour
 
     public void ShowResult(int satoshi)
     {
-        result.text = satoshi.ToString() + " " + "satoshi" + " = " + Game.Instance.AmountToString(satoshi) + "\r\n" + "was credited on your account";
+        result.text = satoshi + " satoshi = " + Game.Instance.AmountToString(satoshi) + "\r\nwas credited on your account";
         StartCoroutine(show());
     }
 

@@ -49,10 +49,10 @@ public class WalletPanel : MonoBehaviour
     public void Withdraw(int id)
     {
         // Snapshot taken before the balance is zeroed, so the message shows the amount withdrawn.
-        int[] x = new int[] { data.bitcoins, data.ethereum, data.bitcoinCash };
-        if (x[id] >= minimalWithdraw[id])
+        int[] balances = new int[] { data.bitcoins, data.ethereum, data.bitcoinCash };
+        if (balances[id] >= minimalWithdraw[id])
         {
-            resultText.text = Game.Instance.AmountToString(x[id]) + " " + "tokens withdrawed successfully";
+            resultText.text = Game.Instance.AmountToString(balances[id]) + " " + "tokens withdrawed successfully";
             if (id == 0)
             {
                 data.bitcoins = 0;
