@@ -52,7 +52,7 @@ public class WalletPanel : MonoBehaviour
         int[] balances = new int[] { data.bitcoins, data.ethereum, data.bitcoinCash };
         if (balances[id] >= minimalWithdraw[id])
         {
-            resultText.text = Game.Instance.AmountToString(balances[id]) + " " + "tokens withdrawed successfully";
+            resultText.text = Game.Instance.AmountToString(balances[id]) + " tokens withdrawed successfully";
             if (id == 0)
             {
                 data.bitcoins = 0;
