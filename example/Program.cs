@@ -27,9 +27,9 @@ scene.SetActive(true);
 Action<string>[] ends = { wallet.EndInputBitcoin, wallet.EndInputEthereum, wallet.EndInputBitcoinCash };
 for (string line = ""; line != null; line = Console.ReadLine())
 {
-    string[] p = line.Split(' ', 3);
-    int.TryParse(p.ElementAtOrDefault(1), out int n);
-    switch (p[0])
+    string[] words = line.Split(' ', 3);
+    int.TryParse(words.ElementAtOrDefault(1), out int n);
+    switch (words[0])
     {
         case "ad":
             IAS_Manager.Instance.ads[(false, 0)] = (new Texture2D(), line.Substring(2).Trim());
@@ -38,7 +38,7 @@ for (string line = ""; line != null; line = Console.ReadLine())
         case "click": banner.OnPointerClick(new PointerEventData()); break;
         case "result": screen.ShowResult(n); break;
         case "withdraw": wallet.Withdraw(n); break;
-        case "address": ends[n](wallet.addresses[n].text = p[2]); break;
+        case "address": ends[n](wallet.addresses[n].text = words[2]); break;
         case "frames": for (; n > 0; n--) Engine.Frame(0.1f); break;
     }
     Console.WriteLine(string.Join(" | ", scene.components.OfType<Text>().Select(t => t.text)).Replace("\r\n", "\\n")
